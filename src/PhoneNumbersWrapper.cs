@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
+using System.Runtime.InteropServices.Marshalling;
 using PhoneNumbers;
 
 namespace PhoneNumbersUnmanaged
@@ -49,6 +50,22 @@ namespace PhoneNumbersUnmanaged
                 // reports invalid rather than throwing across the native boundary.
                 return false;
             }
+        }
+
+        [UnmanagedCallersOnly(EntryPoint = "parse")]
+        private static unsafe int parseExport(ushort* number, ushort* country, ushort** formatetNumber)
+        {
+            bool result = parse(BStrStringMarshaller.ConvertToManaged(number),
+                BStrStringMarshaller.ConvertToManaged(country), out string formatted);
+            *formatetNumber = BStrStringMarshaller.ConvertToUnmanaged(formatted);
+            return result ? 1 : 0;
+        }
+
+        [UnmanagedCallersOnly(EntryPoint = "isValidNumber")]
+        private static unsafe int isValidNumberExport(ushort* number, ushort* region)
+        {
+            return isValidNumber(BStrStringMarshaller.ConvertToManaged(number),
+                BStrStringMarshaller.ConvertToManaged(region)) ? 1 : 0;
         }
     }
 }
