@@ -15,6 +15,7 @@ public class Tests
     public void IsValidNumber()
     {
         Assert.True(Native.isValidNumber("044 668 18 00", "CH"));
+        Assert.False(Native.isValidNumber("044 668 18", "CH"));
         Assert.False(Native.isValidNumber(null, "CH"));
     }
 }
